@@ -8,6 +8,13 @@ public partial class App : Application
     public static class AppConstants
     {
         public const bool IS_IOS = false;
+        // ALUMNIAPP_AUTHORITY and ALUMNIAPP_API point the app at other servers, such as stand-ins.
+        public static readonly string AUTHORITY = Environment.GetEnvironmentVariable("ALUMNIAPP_AUTHORITY")
+            ?? "https://renrirexalumni.b2clogin.com/tfp/renrirexalumni.onmicrosoft.com/B2C_1_signin";
+        public const string CLIENT_ID = "3f1c9a52-7d4e-4b8a-9c61-2e5f0d8b7a14";
+        public static readonly string[] SCOPES = { "https://renrirexalumni.onmicrosoft.com/api/member.read" };
+        public static readonly string API = Environment.GetEnvironmentVariable("ALUMNIAPP_API")
+            ?? "https://alumni.renrirex.edu/api";
     }
     public App(RefreshViewState refreshViewState)
     {
