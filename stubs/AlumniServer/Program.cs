@@ -1,7 +1,6 @@
 // Stand-in for the association's Azure AD B2C sign-in service and its membership server. It signs in,
 // with no UI, the one user whose email is the setting SIGNIN_EMAIL, and serves members.json.
 using System.Net;
-using System.Text;
 using System.Text.Json;
 
 var app = WebApplication.Create(args);
