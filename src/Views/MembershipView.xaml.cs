@@ -25,9 +25,7 @@ public partial class MembershipView
             await PublicClientSingleton.Instance.AcquireTokenSilentAsync();
 
             App.ViewModel.IdTokenClaims = PublicClientSingleton.Instance.MSALClientHelper.AuthResult.ClaimsPrincipal.Claims.Select(c => c.Value);
-            // Takes the eighth claim value by position, not by claim type; with fewer than eight
-            // claims this is null.
-            var emailAddress = App.ViewModel.IdTokenClaims.ElementAtOrDefault(7);
+            var emailAddress = PublicClientSingleton.Instance.MSALClientHelper.AuthResult.ClaimsPrincipal.FindFirst("email")?.Value;
             App.ViewModel.Session.EmailAddress = emailAddress;
 
             MembershipService MS = new MembershipService();

@@ -15,7 +15,7 @@ app.MapPost("/tfp/{tenant}/{policy}/oauth2/v2.0/token", async (HttpRequest reque
 {
     var form = await request.ReadFormAsync();
     var now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-    var claims = new { exp = now + 3600, nbf = now, ver = "1.0", iss = $"https://{request.Host}/{tenant}/v2.0/", sub = email, aud = form["client_id"].ToString(), iat = now, email };
+    var claims = new { exp = now + 3600, nbf = now, ver = "1.0", iss = $"https://{request.Host}/{tenant}/v2.0/", sub = email, email, aud = form["client_id"].ToString(), iat = now };
     return Results.Json(new
     {
         token_type = "Bearer",
