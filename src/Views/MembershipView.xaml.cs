@@ -28,8 +28,7 @@ public partial class MembershipView
             var emailAddress = PublicClientSingleton.Instance.MSALClientHelper.AuthResult.ClaimsPrincipal.FindFirst("email")?.Value;
             App.ViewModel.Session.EmailAddress = emailAddress;
 
-            MembershipService MS = new MembershipService();
-            Member member = await MS.GetMemberDetails(emailAddress);
+            Member member = await new MembershipService().GetMemberDetails(emailAddress);
 
             App.ViewModel.Session.AlumniID = member.AlumniID;
             App.ViewModel.Session.DisplayName = member.DisplayName;
